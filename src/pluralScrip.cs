@@ -1,0 +1,126 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Plural game. The player types the plural of each shown singular, and one validate press scores
+/// every field and opens the results scene.
+/// </summary>
+public class pluralScrip : MonoBehaviour
+{
+
+    public List<TextMeshProUGUI> mText;
+    public List<InputField> input;
+    private int[] ramd;
+    private string plural;
+
+    private List<palabrasPlural> limagenes = new List<palabrasPlural> {
+        new palabrasPlural{singular="ardilla",plural="ardillas" },
+        new palabrasPlural{singular="arbol",plural="arboles" },
+        new palabrasPlural{singular="flor",plural="flores" },        
+        new palabrasPlural{singular="hongo",plural="hongos" },
+        new palabrasPlural{singular="jirafa",plural="jirafas" },
+        new palabrasPlural{singular="mesa",plural="mesas" },
+        new palabrasPlural{singular="oso",plural="osos" },
+        new palabrasPlural{singular="lapiz",plural="lapices" }, 
+        new palabrasPlural{singular="tortuga",plural="tortugas" },
+        new palabrasPlural{singular="manzana",plural="manzanas" },
+        new palabrasPlural{singular="reloj",plural="relojes" },
+        new palabrasPlural{singular="mano",plural="manos" }
+
+    };
+
+    public Button btnvl;
+    private int cont;
+    // Start is called before the first frame update
+    void Start()
+    {
+        plural = "";
+        // Positions 0 to 10 get distinct words from indices 1 to 11. The last slot is 0. See
+        // aleatorio.
+        ramd = aleatorio(12);
+        cargar();
+        btnvl.GetComponent<Button>().onClick.AddListener(() => { validar(); });
+    }
+
+    /// <summary>
+    /// Text slot i and input field i both use ramd[i], so validar checks each answer against the
+    /// word shown beside it. mText must not have more entries than ramd.
+    /// </summary>
+    public void cargar()
+    {
+        for (int i = 0; i < mText.Count; i++)
+        {
+            mText[i].GetComponent<TextMeshProUGUI>().text = limagenes[ramd[i]].singular;
+            // plural is only logged. Scoring reads limagenes directly.
+            plural += limagenes[ramd[i]].plural;
+
+        }
+        Debug.Log(plural);
+    }
+
+    public void validar()
+    {
+        for (int i = 0; i < input.Count; i++)
+        {
+            // Fields are locked once answers are submitted.
+            input[i].GetComponent<InputField>().interactable = false;
+            // The match is exact and case-sensitive, so "Flores" or a trailing space counts as
+            // wrong.
+            if (limagenes[ramd[i]].plural.Equals(input[i].text))
+            {
+                cont++;
+            }
+        }
+        Debug.Log(cont);
+        General.valido = cont;
+        // This assumes six words. With a different number of input fields the wrong count no
+        // longer adds up.
+        General.invalido = 6 - cont;
+        SceneManager.LoadScene("finalJuego");
+    }
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    /// <summary>
+    /// Returns distinct values 1 to n-1 in the first n-1 slots and 0 in the last.
+    /// </summary>
+    public int[] aleatorio(int n)
+    {
+        int[] num = new int[n];
+        int rand, mb;
+        for (int i = 0; i < n - 1; i++)
+        {
+            rand = UnityEngine.Random.Range(0, n);
+            mb = 0;
+            for (int j = 0; j <= i; j++)
+            {
+                if (rand == num[j])
+                {
+                    mb = 1;
+                    break;
+                }
+            }
+            if (mb == 1)
+            {
+                i--;
+            }
+            else
+            {
+                num[i] = rand;
+            }
+        }
+
+        return num;
+    }
+}
+
+public class palabrasPlural
+{
+    public string singular { get; set; }
+    public string plural { get; set; }
+}
