@@ -98,8 +98,8 @@ public class AsociarObjetosC : MonoBehaviour
 
         primero.sprite = enunciados[numAlea[aux]];
 
-        // The round ends after four answers; 4 right shows all stars, 2 shows all but the last,
-        // and any other count of at least 1 shows the first.
+        // The round ends after four answers; 4 right shows all stars, 2 or 3 all but the last,
+        // and 1 the first.
         if(terminar == 4)
         {
             canvas[0].gameObject.SetActive(false);
@@ -111,7 +111,7 @@ public class AsociarObjetosC : MonoBehaviour
                     estrellas[i].enabled = true;
                 }
             }
-            else if (correctos == 2)
+            else if (correctos >= 2)
             {
                 for (int i = 0; i < estrellas.Length - 1; i++)
                 {

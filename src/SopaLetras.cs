@@ -123,7 +123,7 @@ public class SopaLetras : MonoBehaviour
             canvas[1].gameObject.SetActive(true);
 
             Debug.Log(errores);
-            // 4 right shows all stars, 3 all but the last, under 2 only the first.
+            // 4 right shows all stars, 3 all but the last, 2 or fewer only the first.
             if (aciertos == 4)
             {
                 for(int i = 0; i < estrellas.Length; i++)
@@ -140,7 +140,7 @@ public class SopaLetras : MonoBehaviour
                 }
             }
 
-            else if (aciertos < 2)
+            else if (aciertos <= 2)
             {
                 estrellas[0].enabled = true;
                 

@@ -187,10 +187,6 @@ public class reconocimientoScript : MonoBehaviour
             if ((cr).Equals(tr))
             {
 
-                if (lvljuego == 4)
-                {
-                    valido++;
-                }
                 lvljuego += 1;
                 int[] k = aleatorio(3);
                 int[] k1 = aleatorio(3);
@@ -204,10 +200,6 @@ public class reconocimientoScript : MonoBehaviour
             }
             else
             {
-                if (lvljuego == 4)
-                {
-                    invalido++;
-                }
                 lvljuego += 1;
                 int[] k = aleatorio(3);
                 int[] k1 = aleatorio(3);

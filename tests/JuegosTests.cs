@@ -165,6 +165,7 @@ public class AsociarTests : Juego
 {
     [Theory]
     [InlineData(4, 3)]
+    [InlineData(3, 2)]
     public void CadaRespuestaSeComparaConSuEnunciado(int buenas, int estrellas)
     {
         Abrir("AsociarObjetosC");
@@ -212,6 +213,16 @@ public class SopaLetrasTests : Juego
         Assert.Null(Ver("resultado"));
         Jugar("click " + palabras[3]);
         Assert.Equal(3, Estrellas());
+    }
+
+    [Fact]
+    public void DosAciertosDanUnaEstrella()
+    {
+        Abrir("SopaLetras");
+        string[] palabras = Listadas();
+        string[] otras = Reproductor.Activos().Select(o => o.GetComponent<Image>()?.sprite?.name).OfType<string>().Except(palabras).ToArray();
+        Jugar("click " + palabras[0], "click " + palabras[1], "click " + otras[0], "click " + otras[1]);
+        Assert.Equal(1, Estrellas());
     }
 }
 
@@ -289,6 +300,7 @@ public class ReconocimientoTests : Juego
     /// </summary>
     [Theory]
     [InlineData(false, 3)]
+    [InlineData(true, 2)]
     public void CincoRondasDeColorYTamano(bool tamanoPrimero, int estrellas)
     {
         Abrir("reconocimientoScript");
