@@ -17,6 +17,7 @@ public class CartasCOntroller : MonoBehaviour
 
     List<string> obj = new List<string>();
     List<string> objBTNS = new List<string>();
+    List<string> errados = new List<string>();
     int aciertos, incorrectos;
 
 
@@ -64,13 +65,20 @@ public class CartasCOntroller : MonoBehaviour
     {
 
 
-        // The button name picks its card, so button names must equal an entry of palabras.
+        // A wrong pair stays face up until the next click turns it face down, found by button name.
+        foreach (string nombre in errados)
+        {
+            GameObject.Find(nombre).GetComponent<Button>().image.sprite = carta;
+        }
+        errados.Clear();
+        // The button name picks its card, so button names must equal an entry of palabras. A card
+        // already face up takes no click.
         for (int i = 0; i < palabras.Length; i++)
         {
             Debug.Log("nombre btn=" + btn.name);
             Debug.Log("palabra = " + palabras[i]);
 
-            if (btn.name.Equals(palabras[i]))
+            if (btn.name.Equals(palabras[i]) && btn.image.sprite == carta)
             {
                 btn.image.sprite = cartas[numAlea[i]];
                 // The flipped card name and its button name are kept until two cards are up.
@@ -93,12 +101,10 @@ public class CartasCOntroller : MonoBehaviour
             {
                 incorrectos++;
                 Debug.Log("incorrectos= " + incorrectos);
-                // A wrong pair costs a point and both cards turn face down again, found by button
-                // name.
+                // A wrong pair costs a point, and both cards turn face down at the next click.
                 aciertos--;
 
-                GameObject.Find(objBTNS[0]).GetComponent<Button>().image.sprite = carta;
-                GameObject.Find(objBTNS[1]).GetComponent<Button>().image.sprite = carta;
+                errados.AddRange(objBTNS);
 
 
             }

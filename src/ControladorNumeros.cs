@@ -128,9 +128,9 @@ public class ControladorNumeros : MonoBehaviour
         // values 1 to 4 index numeros.
         if (contador >= 5 || contador1 >= 5 || contador2 >= 5)
         {
-            contador = 0;
-            contador1 = 0;
-            contador2 = 0;
+            contador = 1;
+            contador1 = 1;
+            contador2 = 1;
         }
         else
         {

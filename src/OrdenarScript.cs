@@ -92,7 +92,7 @@ public class OrdenarScript : MonoBehaviour
             lvljuego++;
             if (respuesta.Equals(textvalidar))
             {
-                if (lvljuego > 4)
+                if (lvljuego >= 4)
                 {
                     valido++;
                 }
@@ -106,7 +106,7 @@ public class OrdenarScript : MonoBehaviour
             }
             else
             {
-                if (lvljuego > 4)
+                if (lvljuego >= 4)
                 {
                     invalido++;
                 }
@@ -146,15 +146,14 @@ public class OrdenarScript : MonoBehaviour
     {
         int[] numero = new int[n];
         int ramd, igu;
-        // The last slot is never written and keeps its default 0.
-        for (int i = 0; i < n - 1; i++)
+        // Every slot gets a distinct value from 0 to n-1.
+        for (int i = 0; i < n; i++)
         {
 
             ramd = UnityEngine.Random.Range(0, n);
             igu = 0;
-            // Only filled slots and the current one are scanned; a value n-1 can only land in the
-            // final slot.
-            for (int j = 0; j <= i; j++)
+            // Only the filled slots are scanned.
+            for (int j = 0; j < i; j++)
             {
                 if (ramd == numero[j])
                 {

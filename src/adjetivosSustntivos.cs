@@ -108,19 +108,18 @@ public class adjetivosSustntivos : MonoBehaviour
     }
 
     /// <summary>
-    /// Fills the first n-1 slots with distinct values from 1 to n-1, and the last slot stays 0.
-    /// Zero is never taken earlier because each unfilled slot still holds 0 and fails the duplicate
-    /// check. For example, n=5 might give {3,1,4,2,0}.
+    /// Fills the n slots with distinct values from 0 to n-1, checked against the slots already
+    /// filled. For example, n=5 might give {3,1,4,0,2}.
     /// </summary>
     public int[] aleatorio(int n)
     {
         int[] num = new int[n];
         int rand, mb;
-        for (int i = 0; i < n - 1; i++)
+        for (int i = 0; i < n; i++)
         {
             rand = UnityEngine.Random.Range(0, n);
             mb = 0;
-            for (int j = 0; j <= i; j++)
+            for (int j = 0; j < i; j++)
             {
                 if (rand == num[j])
                 {
@@ -130,8 +129,8 @@ public class adjetivosSustntivos : MonoBehaviour
             }
             if (mb == 1)
             {
-                // Retries the same slot when a duplicate is drawn. This stops because n-1 distinct
-                // values are available.
+                // Retries the same slot when a duplicate is drawn. This stops because an unused
+                // value is always left.
                 i--;
             }
             else

@@ -38,8 +38,7 @@ public class pluralScrip : MonoBehaviour
     void Start()
     {
         plural = "";
-        // Positions 0 to 10 get distinct words from indices 1 to 11. The last slot is 0. See
-        // aleatorio.
+        // Each position gets a distinct word from indices 0 to 11. See aleatorio.
         ramd = aleatorio(12);
         cargar();
         btnvl.GetComponent<Button>().onClick.AddListener(() => { validar(); });
@@ -87,17 +86,17 @@ public class pluralScrip : MonoBehaviour
 
     }
     /// <summary>
-    /// Returns distinct values 1 to n-1 in the first n-1 slots and 0 in the last.
+    /// Returns the values 0 to n-1 in a random order.
     /// </summary>
     public int[] aleatorio(int n)
     {
         int[] num = new int[n];
         int rand, mb;
-        for (int i = 0; i < n - 1; i++)
+        for (int i = 0; i < n; i++)
         {
             rand = UnityEngine.Random.Range(0, n);
             mb = 0;
-            for (int j = 0; j <= i; j++)
+            for (int j = 0; j < i; j++)
             {
                 if (rand == num[j])
                 {

@@ -152,8 +152,9 @@ public class reconocimientoScript : MonoBehaviour
             btn.GetComponent<Image>().color = Color.white;
             if (icont > 0)
             {
-                // Deselecting only lowers the count. The stored text stays and is overwritten by
-                // the next selection.
+                // Deselecting takes the button's text out of datos, and later selections move up.
+                int p = Array.IndexOf(datos, btn.GetComponentInChildren<Text>().text);
+                Array.Copy(datos, p + 1, datos, p, datos.Length - p - 1);
                 icont--;
             }
             Debug.Log("------ " + icont);
@@ -227,18 +228,18 @@ public class reconocimientoScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns distinct values 1 to n-1 in the first n-1 slots and 0 in the last. For example, n=3
-    /// gives {1,2,0} or {2,1,0}.
+    /// Returns the values 0 to n-1 in a random order. For example, n=3 may give {1,2,0} or
+    /// {0,2,1}.
     /// </summary>
     public int[] aleatorio(int n)
     {
         int[] num = new int[n];
         int rand, mb;
-        for (int i = 0; i < n - 1; i++)
+        for (int i = 0; i < n; i++)
         {
             rand = UnityEngine.Random.Range(0, n);
             mb = 0;
-            for (int j = 0; j <= i; j++)
+            for (int j = 0; j < i; j++)
             {
                 if (rand == num[j])
                 {

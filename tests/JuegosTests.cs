@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using TMPro;
 using UnityEngine;
@@ -133,17 +134,22 @@ public class NumerosTests : Juego
 public class CartasTests : Juego
 {
     [Fact]
-    public void UnParEncontradoQuedaArribaYUnoErradoSeVuelve()
+    public void UnaCartaDosVecesNoEsParYUnParErradoSeVeHastaElSiguienteClic()
     {
         Abrir("CartasCOntroller");
+        TextWriter consola = Console.Out;
+        StringWriter salida = new StringWriter();
+        Console.SetOut(salida);
+        Jugar("click primero", "click primero");
+        Console.SetOut(consola);
+        Assert.DoesNotContain("aciertos", salida.ToString());
         foreach (string otra in new[] { "segundo", "tercero", "cuarto", "quinto", "sexto", "septimo", "octavo" })
         {
-            Jugar("click primero", "click " + otra);
-            if (Sprite("primero") != "reverso")
-            {
-                Assert.Equal(Sprite("primero"), Sprite(otra));
+            Jugar("click " + otra);
+            if (Sprite(otra) == Sprite("primero"))
                 return;
-            }
+            Assert.NotEqual("reverso", Sprite(otra));
+            Jugar("click primero");
             Assert.Equal("reverso", Sprite(otra));
         }
         Assert.Fail("no card matched the first");
@@ -246,6 +252,15 @@ public class OrdenarTests : Juego
         Jugar("click validar");
         Assert.Equal(estrellas, Estrellas());
     }
+
+    [Fact]
+    public void LaPrimeraPalabraTambienSale()
+    {
+        Abrir("OrdenarScript");
+        for (int i = 0; i < 100 && Enumerable.Range(1, 4).All(p => Texto("palabra" + p) != "ardilla"); i++)
+            Jugar("click menu", "click OrdenarScript");
+        Assert.Contains("ardilla", Enumerable.Range(1, 4).Select(p => Texto("palabra" + p)));
+    }
 }
 
 public class ArticulosTests : Juego
@@ -296,22 +311,22 @@ public class ReconocimientoTests : Juego
     static string Opcion(int desde, string texto) => Enumerable.Range(desde, 3).Select(i => "opcion" + i).First(b => Texto(b) == texto);
 
     /// <summary>
-    /// Five rounds give five counts: a first round with the size picked first is the one wrong.
+    /// Five rounds give five counts: a first round with the size picked first is the one wrong,
+    /// unless the size is picked again after the colour.
     /// </summary>
     [Theory]
-    [InlineData(false, 3)]
-    [InlineData(true, 2)]
-    public void CincoRondasDeColorYTamano(bool tamanoPrimero, int estrellas)
+    [InlineData(0, 3)]
+    [InlineData(1, 2)]
+    [InlineData(2, 3)]
+    public void CincoRondasDeColorYTamano(int primera, int estrellas)
     {
         Abrir("reconocimientoScript");
         for (int ronda = 0; ronda < 5; ronda++)
         {
             string[] respuesta = Figuras[Sprite("iimg")];
             string color = "click " + Opcion(1, respuesta[0]), tamano = "click " + Opcion(4, respuesta[1]);
-            if (ronda == 0 && tamanoPrimero)
-                Jugar(tamano, color);
-            else
-                Jugar(color, tamano);
+            string[][] jugadas = { new[] { color, tamano }, new[] { tamano, color }, new[] { tamano, color, tamano, tamano } };
+            Jugar(jugadas[ronda == 0 ? primera : 0]);
             Jugar("click validar");
         }
         Jugar("click validar");
