@@ -234,6 +234,8 @@ public class SopaLetrasTests : Juego
 
 public class OrdenarTests : Juego
 {
+    static string[] Palabras() => Enumerable.Range(1, 4).Select(i => Texto("palabra" + i)).ToArray();
+
     [Theory]
     [InlineData(0, 3)]
     [InlineData(1, 2)]
@@ -242,7 +244,7 @@ public class OrdenarTests : Juego
         Abrir("OrdenarScript");
         for (int ronda = 0; ronda < 4; ronda++)
         {
-            string[] orden = Enumerable.Range(1, 4).Select(i => Texto("palabra" + i)).OrderBy(p => p, StringComparer.Ordinal).ToArray();
+            string[] orden = Palabras().OrderBy(p => p, StringComparer.Ordinal).ToArray();
             if (ronda < malas)
                 Array.Reverse(orden);
             for (int i = 0; i < 4; i++)
@@ -257,9 +259,9 @@ public class OrdenarTests : Juego
     public void LaPrimeraPalabraTambienSale()
     {
         Abrir("OrdenarScript");
-        for (int i = 0; i < 100 && Enumerable.Range(1, 4).All(p => Texto("palabra" + p) != "ardilla"); i++)
+        for (int i = 0; i < 100 && !Palabras().Contains("ardilla"); i++)
             Jugar("click menu", "click OrdenarScript");
-        Assert.Contains("ardilla", Enumerable.Range(1, 4).Select(p => Texto("palabra" + p)));
+        Assert.Contains("ardilla", Palabras());
     }
 }
 
