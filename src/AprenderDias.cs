@@ -27,14 +27,14 @@ public class AprenderDias : MonoBehaviour
     public void Aleatorios()
     {
         numAlea = new int[7];
-        int num, g;
+        int num, igu;
 
         // The loop fills slots 0 to 5 with distinct values from 0 to 6; slot 6 is never written
         // and keeps its default 0.
         for (int i = 0; i < 6; i++)
         {
             num = Random.Range(0, 7);
-            g = 0;
+            igu = 0;
 
             // The array starts zeroed, so a draw of 0 counts as already taken; the scan covers
             // botones.Length slots, so botones may have at most 7 entries.
@@ -42,13 +42,13 @@ public class AprenderDias : MonoBehaviour
             {
                 if (num == numAlea[j])
                 {
-                    g = 1;
+                    igu = 1;
                     break;
                 }
 
             }
 
-            if (g == 1)
+            if (igu == 1)
             {
                 // On a duplicate, repeat the same slot until an unused value is drawn.
                 i--;

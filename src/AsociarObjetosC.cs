@@ -25,27 +25,27 @@ public class AsociarObjetosC : MonoBehaviour
     public void Aleatorios()
     {
         numAlea = new int[respuestas.Length];
-        int num, g;
+        int num, igu;
 
         // Fills all but the last slot with distinct indices into respuestas; the last slot keeps
         // its default 0.
         for (int i = 0; i < respuestas.Length - 1; i++)
         {
             num = Random.Range(0, respuestas.Length);
-            g = 0;
+            igu = 0;
 
             // Zero-initialised slots make a draw of 0 count as already taken.
             for (int j = 0; j < respuestas.Length; j++)
             {
                 if (num == numAlea[j])
                 {
-                    g = 1;
+                    igu = 1;
                     break;
                 }
 
             }
 
-            if (g == 1)
+            if (igu == 1)
             {
                 i--;
             }

@@ -24,7 +24,7 @@ public class CartasCOntroller : MonoBehaviour
     public void Aleatorios()
     {
         numAlea = new int[8];
-        int num, g;
+        int num, igu;
 
 
         // Fills slots 0 to 6 with distinct card indices from 0 to 7; slot 7 keeps its default 0
@@ -32,19 +32,19 @@ public class CartasCOntroller : MonoBehaviour
         for (int i = 0; i < 7; i++)
         {
             num = Random.Range(0, 8);
-            g = 0;
+            igu = 0;
 
             for (int j = 0; j < 8; j++)
             {
                 if (num == numAlea[j])
                 {
-                    g = 1;
+                    igu = 1;
                     break;
                 }
 
             }
 
-            if (g == 1)
+            if (igu == 1)
             {
                 i--;
             }

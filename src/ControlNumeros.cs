@@ -26,14 +26,14 @@ public class ControlNumeros : MonoBehaviour
     public void Aleatorios()
     {
         numAlea = new int[respuesta.Length];
-        int num, g;
+        int num, igu;
 
         // Fills all but the last slot with distinct indices into respuestas; the last slot keeps
         // its default 0.
         for (int i = 0; i < respuesta.Length - 1; i++)
         {
             num = Random.Range(0, respuestas.Length);
-            g = 0;
+            igu = 0;
 
             // The scan covers respuesta.Length slots, so respuestas must hold at least that many
             // sprites for the retry to end.
@@ -41,13 +41,13 @@ public class ControlNumeros : MonoBehaviour
             {
                 if (num == numAlea[j])
                 {
-                    g = 1;
+                    igu = 1;
                     break;
                 }
 
             }
 
-            if (g == 1)
+            if (igu == 1)
             {
                 i--;
             }

@@ -29,25 +29,25 @@ public class ControladorNumeros : MonoBehaviour
     {
         // Holds three indices, so NumerosS must have at most three entries.
         numAlea = new int[3];
-        int num, g;
+        int num, igu;
         for (int i = 0; i < NumerosS.Length; i++)
         {
             // Draws from 0 to 4, so contar needs at least five sprites.
             num = Random.Range(0, 5);
-            g = 0;
+            igu = 0;
 
             for (int j = 0; j < NumerosS.Length; j++)
             {
                 // A zeroed slot makes a drawn 0 count as already taken.
                 if (num == numAlea[j])
                 {
-                    g = 1;
+                    igu = 1;
                     break;
                 }
 
             }
 
-            if (g == 1)
+            if (igu == 1)
             {
                 i--;
             }

@@ -27,26 +27,26 @@ public class EleccionColores : MonoBehaviour
     public void Aleatorios()
     {
         numAlea = new int[imagenes.Length];
-        int num, g;
+        int num, igu;
 
 
         // Fills all but the last slot with distinct indices; the last slot keeps its default 0.
         for (int i = 0; i < imagenes.Length - 1; i++)
         {
             num = Random.Range(0, imagenes.Length);
-            g = 0;
+            igu = 0;
 
             for (int j = 0; j < imagenes.Length; j++)
             {
                 if (num == numAlea[j])
                 {
-                    g = 1;
+                    igu = 1;
                     break;
                 }
 
             }
 
-            if (g == 1)
+            if (igu == 1)
             {
                 i--;
             }

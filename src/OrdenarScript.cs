@@ -145,17 +145,17 @@ public class OrdenarScript : MonoBehaviour
     public int[] aleatorio(int n)
     {
         int[] numero = new int[n];
-        int ramd, igu;
+        int rand, igu;
         // Every slot gets a distinct value from 0 to n-1.
         for (int i = 0; i < n; i++)
         {
 
-            ramd = UnityEngine.Random.Range(0, n);
+            rand = UnityEngine.Random.Range(0, n);
             igu = 0;
             // Only the filled slots are scanned.
             for (int j = 0; j < i; j++)
             {
-                if (ramd == numero[j])
+                if (rand == numero[j])
                 {
                     igu = 1;
                     break;
@@ -167,7 +167,7 @@ public class OrdenarScript : MonoBehaviour
             }
             else
             {
-                numero[i] = ramd;
+                numero[i] = rand;
             }
         }
 

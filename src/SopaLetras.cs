@@ -32,13 +32,13 @@ public class SopaLetras : MonoBehaviour
     public void Aleatorios()
     {
         numAlea = new int[4];
-        int num, g;
+        int num, igu;
         // Fills slots 0 to 2 with distinct values from 0 to 6; slot 3 keeps its default 0.
         for (int i = 0; i < numAlea.Length - 1; i++)
         {
             num = Random.Range(0, 7);
             Debug.Log("numero = " + num);
-            g = 0;
+            igu = 0;
 
             for (int j = 0; j < numAlea.Length; j++)
             {
@@ -46,13 +46,13 @@ public class SopaLetras : MonoBehaviour
                 if (num == numAlea[j])
                 {
                     Debug.Log("num mat: " + numAlea[j]);
-                    g = 1;
+                    igu = 1;
                     break;
                 }
 
             }
 
-            if (g == 1)
+            if (igu == 1)
             {
                 i--;
             }

@@ -91,20 +91,20 @@ public class pluralScrip : MonoBehaviour
     public int[] aleatorio(int n)
     {
         int[] num = new int[n];
-        int rand, mb;
+        int rand, igu;
         for (int i = 0; i < n; i++)
         {
             rand = UnityEngine.Random.Range(0, n);
-            mb = 0;
+            igu = 0;
             for (int j = 0; j < i; j++)
             {
                 if (rand == num[j])
                 {
-                    mb = 1;
+                    igu = 1;
                     break;
                 }
             }
-            if (mb == 1)
+            if (igu == 1)
             {
                 i--;
             }
