@@ -65,7 +65,6 @@ public class AprenderDias : MonoBehaviour
         for (int i = 0; i < botones.Length; i++)
         {
             Sprite spr = dias[numAlea[i]];
-            string nom = spr.name;
             botones[i].GetComponent<Button>().image.sprite = spr;
         }
 

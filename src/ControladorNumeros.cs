@@ -62,7 +62,6 @@ public class ControladorNumeros : MonoBehaviour
         for (int i = 0; i < NumerosS.Length; i++)
         {
             Sprite spr = contar[numAlea[i]];
-            string nom = spr.name;
             NumerosS[i].GetComponent<Image>().sprite = spr;
         }
 

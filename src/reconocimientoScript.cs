@@ -60,12 +60,10 @@ public class reconocimientoScript : MonoBehaviour
         Sprite[] img = Resources.LoadAll<Sprite>("images/");
         this.img.sprite = img[n];
 
-        int ct = 0;
         int t1 = n;
         this.valores[0] = limagenes[n].color;
 
 
-        ct = 0;
         int r;
         for (int i = 0; i < l.Length; i++)
         {
@@ -76,7 +74,6 @@ public class reconocimientoScript : MonoBehaviour
             if (n > 4)
                 n = UnityEngine.Random.Range(0, 3);
             icont++;
-            ct = ct + 3;
         }
         icont = 0;
         r = 3;
