@@ -8,7 +8,7 @@ public class OrdenarScript : MonoBehaviour
     public List<Button> lbtn;
     string textvalidar;
     int[] contadores;
-    Sprite[] array;
+    Sprite[] imagenes;
     int[] ramd;
     string[] ordenado;
     public Button btnvl;
@@ -37,7 +37,7 @@ public class OrdenarScript : MonoBehaviour
     {
 
         ordenado = new string[4];
-        array = Resources.LoadAll<Sprite>("ordenar/");
+        imagenes = Resources.LoadAll<Sprite>("ordenar/");
         // Distinct indices for the nine words; only the first four are shown.
         ramd = aleatorio(9);
         contadores = new int[4];
@@ -47,7 +47,7 @@ public class OrdenarScript : MonoBehaviour
         contadores[3] = 0;
         for (int i = 0; i < 4; i++)
         {
-            lbtn[i].GetComponent<Image>().sprite = array[ramd[i]];
+            lbtn[i].GetComponent<Image>().sprite = imagenes[ramd[i]];
             lbtn[i].GetComponentInChildren<Text>().text = limagenes[ramd[i]].ima;
             ordenado[i] = lbtn[i].GetComponentInChildren<Text>().text;
 
@@ -67,7 +67,7 @@ public class OrdenarScript : MonoBehaviour
     {
         // Each click shows the word at the button's counter, one of the four ramd slots, so a
         // button can show another button's word.
-        lbtn[i].GetComponent<Image>().sprite = array[ramd[j]];
+        lbtn[i].GetComponent<Image>().sprite = imagenes[ramd[j]];
         lbtn[i].GetComponentInChildren<Text>().text = limagenes[ramd[j]].ima;
 
         contadores[i]++;
