@@ -39,7 +39,7 @@ public class OrdenarScript : MonoBehaviour
         ordenado = new string[4];
         imagenes = Resources.LoadAll<Sprite>("ordenar/");
         // Distinct indices for the nine words; only the first four are shown.
-        ramd = aleatorio(9);
+        ramd = aleatorio(limagenes.Count);
         contadores = new int[4];
         contadores[0] = 0;
         contadores[1] = 0;

@@ -39,7 +39,7 @@ public class pluralScrip : MonoBehaviour
     {
         plural = "";
         // Each position gets a distinct word from indices 0 to 11. See aleatorio.
-        ramd = aleatorio(12);
+        ramd = aleatorio(limagenes.Count);
         cargar();
         btnvl.GetComponent<Button>().onClick.AddListener(() => { validar(); });
     }
@@ -75,9 +75,7 @@ public class pluralScrip : MonoBehaviour
         }
         Debug.Log(cont);
         General.valido = cont;
-        // This assumes six words. With a different number of input fields the wrong count no
-        // longer adds up.
-        General.invalido = 6 - cont;
+        General.invalido = input.Count - cont;
         SceneManager.LoadScene("finalJuego");
     }
     // Update is called once per frame
