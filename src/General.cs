@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class General : MonoBehaviour
 {
     /// <summary>
-    /// Set by OrdenarScript before this scene loads.
+    /// Set by the game that loads this scene.
     /// </summary>
     public static int valido;
     public static int invalido;
